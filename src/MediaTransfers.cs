@@ -31,6 +31,9 @@ public sealed record UploadSession
     [JsonPropertyName("transfer")] public required TransferOrder Transfer { get; init; }
 }
 
+/// <summary>How the parts of the direct upload are sent.</summary>
+public sealed record TransferOrder;
+
 /// <summary>Submitted with the UID and version returned by the upload response.</summary>
 public sealed record UploadCompleteRequest
 {

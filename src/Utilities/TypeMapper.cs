@@ -52,11 +52,11 @@ public static class TypeMapper
                 genericTypeDef == typeof(ICollection<>) ||
                 genericTypeDef == typeof(IEnumerable<>))
                 return "JSON";
-            // Array is not generic, so this check never matches; arrays other than byte[] end as
-            // STRING.
-            if (genericTypeDef == typeof(Array))
-                return "JSON";
         }
+
+        // Arrays are not generic; byte[] was found above as BYTES, any other array is JSON.
+        if (propertyType.IsArray)
+            return "JSON";
 
         // Every type that is not listed, enums included, is reported as STRING.
         return "STRING";
