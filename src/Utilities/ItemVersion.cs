@@ -23,10 +23,10 @@ public static class ItemVersion
         // NumberStyles.None rejects signs and spaces, so a negative or pre-Unix version never
         // parses. The bound keeps micros * 10 added to the epoch within DateTime's range.
         if (string.IsNullOrEmpty(text) || !long.TryParse(text, NumberStyles.None, CultureInfo.InvariantCulture, out var micros)
-            || micros > (DateTime.MaxValue.Ticks - DateTime.UnixEpoch.Ticks) / 10)
+            || micros > (DateTime.MaxValue.Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerMicrosecond)
             return false;
         // One microsecond is 10 ticks: 1500000 gives the epoch plus 1.5 seconds.
-        time = new DateTime(DateTime.UnixEpoch.Ticks + micros * 10, DateTimeKind.Utc);
+        time = new DateTime(DateTime.UnixEpoch.Ticks + micros * TimeSpan.TicksPerMicrosecond, DateTimeKind.Utc);
         return true;
     }
 
@@ -37,8 +37,8 @@ public static class ItemVersion
         var utc = time.Kind == DateTimeKind.Local ? time.ToUniversalTime() : time;
         // Dropping the last tick digit keeps microseconds, so a stored time and a parsed version
         // compare equal. 638000000000000007 ticks becomes 638000000000000000.
-        return new DateTime(utc.Ticks - utc.Ticks % 10, DateTimeKind.Utc);
+        return new DateTime(utc.Ticks - utc.Ticks % TimeSpan.TicksPerMicrosecond, DateTimeKind.Utc);
     }
 
-    private static long Microseconds(DateTime time) => (Truncate(time).Ticks - DateTime.UnixEpoch.Ticks) / 10;
+    private static long Microseconds(DateTime time) => (Truncate(time).Ticks - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerMicrosecond;
 }
